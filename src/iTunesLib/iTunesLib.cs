@@ -5,6 +5,33 @@ namespace iTunesLib
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
 
+    [ComImport, TypeIdentifier, Guid("9DD6680B-3EDC-40DB-A771-E6FE4832E34A"), CoClass(typeof(iTunesAppClass))]
+    public interface iTunesApp : IiTunes
+    {
+    }
+
+    [ComImport, TypeIdentifier, Guid("9DD6680B-3EDC-40DB-A771-E6FE4832E34A")]
+    public interface IiTunes
+    {
+        IITLibraryPlaylist LibraryPlaylist { [return: MarshalAs(UnmanagedType.Interface)] [DispId(1610743862)] get; }
+    }
+
+    [ComImport, TypeIdentifier, Guid("53AE1704-491C-4289-94A0-958815675A3D")]
+    public interface IITLibraryPlaylist
+    {
+        IITTrackCollection Tracks { [return: MarshalAs(UnmanagedType.Interface)] [DispId(1610809358)] get; }
+    }
+
+    [ComImport, TypeIdentifier, Guid("9FAB0E27-70D7-4E3A-9965-B0C8B8869BB6")]
+    public interface IITObject
+    {
+    }
+
+    [ComImport, TypeIdentifier, Guid("4CB0915D-1E54-4727-BAF3-CE6CC9A225A1")]
+    public interface IITTrack : IITObject
+    {
+    }
+
     [ComImport, TypeIdentifier, Guid("00D7FE99-7868-4CC7-AD9E-ACFD70D09566")]
     public interface IITFileOrCDTrack : IITTrack, IITObject
     {
