@@ -28,7 +28,7 @@ namespace iTunesDeleteDead
         {
             // Delete all file tracks whose file location no longer exists.
             int deleted = 0;
-            int matched = 0;
+            int trackCount = 0;
             int counter = 0;
 
             toolStripProgressBar.Style = ProgressBarStyle.Continuous;
@@ -40,16 +40,16 @@ namespace iTunesDeleteDead
             IITTrackCollection tracks = app.LibraryPlaylist.Tracks;
 
             //Iterate through all of the tracks in the collection
-            matched = tracks.Count;
+            trackCount = tracks.Count;
 
-            toolStripProgressBar.Maximum = matched;
+            toolStripProgressBar.Maximum = trackCount;
             listBox_DeletedItems.Items.Clear();
 
             listBox_DeletedItems.Items.Add("Searching...");
             listBox_DeletedItems.Items.Add(" ");
             int k;
             
-            for (k = matched; k != 0; k -= 1)
+            for (k = trackCount; k != 0; k -= 1)
             {
                 IITFileOrCDTrack track = tracks[k] as IITFileOrCDTrack;
 
