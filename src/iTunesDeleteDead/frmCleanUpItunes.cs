@@ -47,9 +47,8 @@ namespace iTunesDeleteDead
 
             listBox_DeletedItems.Items.Add("Searching...");
             listBox_DeletedItems.Items.Add(" ");
-            int k;
-            
-            for (k = trackCount; k != 0; k -= 1)
+
+            for (int k = trackCount; k != 0; k--)
             {
                 IITFileOrCDTrack track = tracks[k] as IITFileOrCDTrack;
 
