@@ -81,7 +81,7 @@ namespace iTunesDeleteDead
             Process.Start("https://www.paypal.com/cgi-bin/webscr?cmd=_donations&business=donate%40donations%2eexample&lc=US&item_name=VALLATIA%20S%2eA%2e&no_note=0&currency_code=USD&bn=PP%2dDonationsBF%3abtn_donateCC_LG%2egif%3aNonHostedGuest");
         }
 
-        #region Windows Designed GENERATED CODE
+        #region Windows Form Designer generated code
 
         protected override void Dispose(bool disposing)
         {
